@@ -24,6 +24,20 @@ static class App
         if (menuButton != null) Run("click " + menuButton);
     }
 
+    /// <summary>Types a number on the scene's keypad.</summary>
+    public static void Type(string digits)
+    {
+        foreach (char digit in digits) Run("click PressNumberButton " + digit);
+    }
+
+    /// <summary>The clip that the line plays on the source, or null if it plays none.</summary>
+    public static string Sound(AudioSource source, string line)
+    {
+        source.Stop();
+        Run(line);
+        return source.isPlaying ? source.clip.name : null;
+    }
+
     public static GameObject Find(string name) => Object.FindObjectsOfType<GameObject>(true).First(o => o.name == name);
 
     public static T Find<T>(string name) => Find(name).GetComponent<T>();
