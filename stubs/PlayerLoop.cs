@@ -42,7 +42,7 @@ namespace UnityEngine
         /// <summary>Empties the world, objects kept across loads included, before the app starts anew.</summary>
         public static void Reset()
         {
-            objects.ForEach(Remove);
+            objects.ForEach(MarkDestroyed);
             objects.Clear();
             routines.Clear();
             invocations.Clear();
@@ -73,7 +73,7 @@ namespace UnityEngine
             {
                 if (routines.Contains(routine) && (!routine.owner || !Advance(routine))) routines.Remove(routine);
             }
-            destroyQueue.ForEach(o => { Remove(o); objects.Remove(o); });
+            destroyQueue.ForEach(o => { MarkDestroyed(o); objects.Remove(o); });
             destroyQueue.Clear();
         }
 
@@ -109,7 +109,7 @@ namespace UnityEngine
             invocations.Add(new Invocation { owner = owner, method = method, due = time + delay, rate = rate });
         }
 
-        internal static void Remove(GameObject obj)
+        internal static void MarkDestroyed(GameObject obj)
         {
             obj.destroyed = true;
             obj.components.ForEach(c => c.destroyed = true);

@@ -24,7 +24,7 @@ namespace UnityEngine.SceneManagement
         internal static void LoadPending()
         {
             if (pendingScene == null) return;
-            PlayerLoop.objects.FindAll(o => !o.keepOnLoad).ForEach(PlayerLoop.Remove);
+            PlayerLoop.objects.FindAll(o => !o.keepOnLoad).ForEach(PlayerLoop.MarkDestroyed);
             PlayerLoop.objects.RemoveAll(o => o.destroyed);
             Physics.overlaps.Clear();
             activeScene = pendingScene;
