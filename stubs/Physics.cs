@@ -56,16 +56,17 @@ namespace UnityEngine
         // The distance along the ray to the box's near face, by the slab method.
         internal bool Intersect(Ray ray, out float distance)
         {
+            Vector3 min = Min, max = Max;
             float near = 0, far = float.PositiveInfinity;
             for (int axis = 0; axis < 3; axis++)
             {
                 float origin = ray.origin[axis], direction = ray.direction[axis];
                 if (direction == 0)
                 {
-                    if (origin < Min[axis] || origin > Max[axis]) far = -1;
+                    if (origin < min[axis] || origin > max[axis]) far = -1;
                     continue;
                 }
-                float t1 = (Min[axis] - origin) / direction, t2 = (Max[axis] - origin) / direction;
+                float t1 = (min[axis] - origin) / direction, t2 = (max[axis] - origin) / direction;
                 near = Math.Max(near, Math.Min(t1, t2));
                 far = Math.Min(far, Math.Max(t1, t2));
             }
@@ -75,7 +76,8 @@ namespace UnityEngine
 
         internal bool Overlaps(BoxCollider other)
         {
-            return Enumerable.Range(0, 3).All(axis => Min[axis] < other.Max[axis] && other.Min[axis] < Max[axis]);
+            Vector3 min = Min, max = Max, otherMin = other.Min, otherMax = other.Max;
+            return Enumerable.Range(0, 3).All(axis => min[axis] < otherMax[axis] && otherMin[axis] < max[axis]);
         }
     }
 
