@@ -43,17 +43,20 @@ public class LocalizationManager : MonoBehaviour
 
         if (filePath.Contains("://"))
         {
-            WWW reader = new WWW(filePath);
-            while (!reader.isDone)
+            using (WWW reader = new WWW(filePath))
             {
-                yield return null;
-            }
-            if(reader.text == null || reader.text == string.Empty)
-            {
-                yield break;
-            }
+                while (!reader.isDone)
+                {
+                    yield return null;
+                }
+                if(!string.IsNullOrEmpty(reader.error) || reader.text == null || reader.text == string.Empty)
+                {
+                    Debug.LogError("No se ha podido cargar " + filePath + ": " + reader.error);
+                    yield break;
+                }
 
-            dataAsJson = reader.text;
+                dataAsJson = reader.text;
+            }
         }
         else
         {

@@ -57,6 +57,8 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
+
+        public static void LogError(object message) => Console.Error.WriteLine(message);
     }
 
     public static class Application
@@ -69,17 +71,21 @@ namespace UnityEngine
         public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions { IncludeFields = true });
     }
 
-    /// <summary>Reads a file:// address at once.</summary>
-    public class WWW
+    /// <summary>Reads a file:// address at once; a missing file is an error and an empty text.</summary>
+    public class WWW : IDisposable
     {
         public WWW(string url)
         {
             string path = new Uri(url).LocalPath;
             text = File.Exists(path) ? File.ReadAllText(path) : string.Empty;
+            error = File.Exists(path) ? null : "Cannot open " + path;
         }
 
         public bool isDone => true;
         public string text { get; }
+        public string error { get; }
+
+        public void Dispose() { }
     }
 
     /// <summary>The touch screen, as the mouse; the start presses, moves and releases it.</summary>
