@@ -77,8 +77,9 @@ namespace UnityEngine
         public WWW(string url)
         {
             string path = new Uri(url).LocalPath;
-            text = File.Exists(path) ? File.ReadAllText(path) : string.Empty;
-            error = File.Exists(path) ? null : "Cannot open " + path;
+            bool found = File.Exists(path);
+            text = found ? File.ReadAllText(path) : string.Empty;
+            error = found ? null : "Cannot open " + path;
         }
 
         public bool isDone => true;
