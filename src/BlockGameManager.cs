@@ -8,7 +8,6 @@ public class BlockGameManager : MonoBehaviour {
     public TextMesh movementsCounter;
     public MoveableObject[] blocks;
     public int movementsLeft = 13;
-    public BlockGameManager() {}
 
     public void RestartGame() {
         foreach (MoveableObject block in blocks) {
