@@ -130,7 +130,7 @@ public static class Scenes
         BoxCollider guide = Add<BoxCollider>("MovingGuide");
         guide.transform.position = new Vector3(0, 0, 1);
         guide.size = new Vector3(20, 20, 0.2f);
-        guide.gameObject.layer = Physics.IgnoreRaycastLayer;
+        guide.gameObject.layer = LayerMask.NameToLayer("Ignore Raycast");
 
         BlockGameManager game = Add<BlockGameManager>("BlockGameManager");
         game.movementsCounter = Add<TextMesh>("MovementsCounter");
@@ -141,7 +141,7 @@ public static class Scenes
 
         PuzzleGoal goal = Add<PuzzleGoal>("PuzzleGoal");
         goal.transform.position = new Vector3(4, 0, 0);
-        goal.gameObject.layer = Physics.IgnoreRaycastLayer;
+        goal.gameObject.layer = LayerMask.NameToLayer("Ignore Raycast");
         goal.gameObject.AddComponent<BoxCollider>().isTrigger = true;
         goal.gameObject.AddComponent<AudioSource>().clip = new AudioClip("goal");
         goal.successMessage = Hidden("SuccessMessage");

@@ -96,10 +96,16 @@ namespace UnityEngine
         public void AddForce(Vector3 force, ForceMode mode) => velocity = velocity + force;
     }
 
+    public struct LayerMask
+    {
+        private static readonly string[] builtInLayers = { "Default", "TransparentFX", "Ignore Raycast" };
+
+        /// <summary>The index of a built-in layer, or -1.</summary>
+        public static int NameToLayer(string layerName) => Array.IndexOf(builtInLayers, layerName);
+    }
+
     public static class Physics
     {
-        public const int IgnoreRaycastLayer = 2;
-
         internal static readonly HashSet<(BoxCollider, BoxCollider)> overlaps = new HashSet<(BoxCollider, BoxCollider)>();
 
         /// <summary>The nearest active box on the ray, skipping the Ignore Raycast layer.</summary>
@@ -109,7 +115,7 @@ namespace UnityEngine
             float nearest = float.PositiveInfinity;
             foreach (BoxCollider box in Object.FindObjectsOfType<BoxCollider>())
             {
-                if (box.gameObject.layer != IgnoreRaycastLayer && box.Intersect(ray, out float distance) && distance < nearest)
+                if (box.gameObject.layer != LayerMask.NameToLayer("Ignore Raycast") && box.Intersect(ray, out float distance) && distance < nearest)
                 {
                     nearest = distance;
                     hitInfo = new RaycastHit { collider = box, point = ray.origin + distance * ray.direction };
