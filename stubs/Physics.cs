@@ -113,9 +113,10 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             float nearest = float.PositiveInfinity;
+            int ignoreRaycast = LayerMask.NameToLayer("Ignore Raycast");
             foreach (BoxCollider box in Object.FindObjectsOfType<BoxCollider>())
             {
-                if (box.gameObject.layer != LayerMask.NameToLayer("Ignore Raycast") && box.Intersect(ray, out float distance) && distance < nearest)
+                if (box.gameObject.layer != ignoreRaycast && box.Intersect(ray, out float distance) && distance < nearest)
                 {
                     nearest = distance;
                     hitInfo = new RaycastHit { collider = box, point = ray.origin + distance * ray.direction };
